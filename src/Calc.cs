@@ -60,13 +60,12 @@ public class Calc
 		
 		//build match exclusive player list
 		team.listTeam[team1].matchPlayer = new List<int>();
-		// Lines up the eleven starters for the chosen formation; yellowMatch is reset by
-		// playerList index 0..10, which is not the same as the lineup ids.
+		// Lines up the eleven starters for the chosen formation and resets their yellowMatch.
 		for (int a=0; a<11;a++)
 		{
 			team.listTeam[team1].matchPlayer.Add(team.listTeam[team1].playerActive[ft1,a]);
 			
-			team.listTeam[team1].playerList[a].yellowMatch = 0;
+			team.listTeam[team1].playerList[team.listTeam[team1].playerActive[ft1,a]].yellowMatch = 0;
 		}
 		
 		//build match exclusive player list
@@ -75,7 +74,7 @@ public class Calc
 		{
 			team.listTeam[team2].matchPlayer.Add(team.listTeam[team2].playerActive[ft2,b]);
 			
-			team.listTeam[team2].playerList[b].yellowMatch = 0;
+			team.listTeam[team2].playerList[team.listTeam[team2].playerActive[ft2,b]].yellowMatch = 0;
 		}
 		
 		// final 0 is a group game that updates table points and the head-to-head matrix; otherwise
@@ -85,7 +84,7 @@ public class Calc
 			if (erg[0] > erg[1])
 			{
 				Data.directMatrix[team1,team2] = 1;
-				Data.directMatrix[team2,team1] = 1;
+				Data.directMatrix[team2,team1] = -1;
 				
 				PlayerGoal(team1,team2,erg[0],0);
 				team.listTeam[team1].goals1+= erg[0];
@@ -109,7 +108,7 @@ public class Calc
 			else if (erg[1] > erg[0])
 			{
 				Data.directMatrix[team1,team2] = -1;
-				Data.directMatrix[team2,team1] = -1;
+				Data.directMatrix[team2,team1] = 1;
 				
 				PlayerGoal(team2,team1,erg[1],0);
 				team.listTeam[team2].goals1+= erg[1];
@@ -255,9 +254,9 @@ public class Calc
 							// 0}, where result 1 is scored and 2 or 3 is a miss.
 							elfmeter.Add(new int[]{elfe,p1,team1,UnityEngine.Random.Range(40,52),1,0});
 							// Ends the five-round series early once the remaining rounds cannot
-							// close the gap; e.g. after round a=2 with 3:0, 4-2 = 2 < 3 stops the
-							// shootout.
-							if ((4-a) < Math.Abs(team1Punkte-team2Punkte))
+							// close the gap; the second team still has 5-a kicks, so after round
+							// a=2 with 3:0, 5-2 = 3 < 3 does not stop the shootout.
+							if ((5-a) < Math.Abs(team1Punkte-team2Punkte))
 								break;
 						}
 						else
