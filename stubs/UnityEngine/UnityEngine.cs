@@ -16,8 +16,6 @@ namespace UnityEngine
 		//upper bound exclusive
 		public static int Range(int min, int max)
 		{
-			if (max <= min)
-				return min;
 			return rnd.Next(min, max);
 		}
 	}
