@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// Keeps the best coach score; the leaderboard service it would report to is not rebuilt.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 /// <summary>
 /// The class the engine starts: the user's choices, the stage and the objects of the tournament.
