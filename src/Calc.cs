@@ -1024,7 +1024,7 @@ public class Calc
 			Data.battleScore = (int)percent;
 			
 			//score einbinden
-			Data.coachData[20]+= (Data.coachData[20]+Data.curCoachData[19])/Data.coachData[0];
+			Data.coachData[20] = (Data.coachData[20]*(Data.coachData[0]-1)+Data.curCoachData[19])/Data.coachData[0];
 			Data.punkte = Data.coachData[20];
 			
 			//build string and save it
