@@ -26,6 +26,7 @@ public class Menu : MonoBehaviour
 	
 	public void Start()
 	{
+		Data.curCoachData = new int[20];
 		team = new Team();
 		stat = new Statistik(this);
 		calc = new Calc(team, this, stat);
