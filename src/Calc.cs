@@ -512,23 +512,23 @@ public class Calc
 		}
 		
 		//get teamcolor for stat
-		int namei = 0;
-		int curColorIndexT1 = Data.colorMatrix[team1,team2];
+		int colorIndexT1 = 0;
+		int colorIndexT2 = Data.colorMatrix[team1,team2];
 		// If the user's team plays, its chosen kit is used, and the other team takes kit 0 or the
 		// user's index so the two kits differ.
 		if (team1 == menu.curTeam) 
 		{
-			namei = menu.curTrikot;
-			curColorIndexT1 = 0;
+			colorIndexT1 = menu.curTrikot;
+			colorIndexT2 = 0;
 		}
 		else if (team2 == menu.curTeam) 
 		{
-			curColorIndexT1 = menu.curTrikot; 
-			namei = 0;
+			colorIndexT2 = menu.curTrikot; 
+			colorIndexT1 = 0;
 		}
 		
-		Color col1 = new Color32((byte)Data.colorTrikot[team1,namei,0],(byte)Data.colorTrikot[team1,namei,1],(byte)Data.colorTrikot[team1,namei,2],255);
-		Color col2 = new Color32((byte)Data.colorTrikot[team2,curColorIndexT1,0],(byte)Data.colorTrikot[team2,curColorIndexT1,1],(byte)Data.colorTrikot[team2,curColorIndexT1,2],255);
+		Color col1 = new Color32((byte)Data.colorTrikot[team1,colorIndexT1,0],(byte)Data.colorTrikot[team1,colorIndexT1,1],(byte)Data.colorTrikot[team1,colorIndexT1,2],255);
+		Color col2 = new Color32((byte)Data.colorTrikot[team2,colorIndexT2,0],(byte)Data.colorTrikot[team2,colorIndexT2,1],(byte)Data.colorTrikot[team2,colorIndexT2,2],255);
 		
 		//send data to statistic
 		stat.SetStat(team1,team2,erg[0],erg[1],ft1,ft2,col1,col2,progress,progressVerl,elfmeter,matchTime,eco);
