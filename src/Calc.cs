@@ -783,7 +783,7 @@ public class Calc
 			
 			// Maps each round-of-16 game, in play order, to its quarter-final slot in Data.final;
 			// this fixed order builds the bracket.
-			int[] moha = new int[] {6,8,7,12,10,9,11,13};
+			int[] nextSlot = new int[] {6,8,7,12,10,9,11,13};
 			
 			for (int a=0; a<8;a++)
 			{
@@ -791,26 +791,26 @@ public class Calc
 				// cannot occur because penalties always add to one side.
 				if (stat.listStatInfo[3][a].tor1 > stat.listStatInfo[3][a].tor2)
 				{
-					Data.final[moha[a]] = stat.listStatInfo[3][a].team1;
+					Data.final[nextSlot[a]] = stat.listStatInfo[3][a].team1;
 				}
 				else
 				{
-					Data.final[moha[a]] = stat.listStatInfo[3][a].team2;
+					Data.final[nextSlot[a]] = stat.listStatInfo[3][a].team2;
 				}
 			}
 			
-			int ucl = -1;
+			int reached = -1;
 			for (int a=6;a<14;a++)
 			{
 				if (Data.final[a] == menu.curTeam)
 				{
-					ucl = 1;
+					reached = 1;
 					break;
 				}
 				
 			}
 			
-			if (ucl == 1 && menu.powerEcht && menu.emModus != 2)
+			if (reached == 1 && menu.powerEcht && menu.emModus != 2)
 			{
 				Data.coachData[4]+=1;
 				Data.curCoachData[4]+=1;
@@ -824,32 +824,32 @@ public class Calc
 				SpielZufallAuswertung(Data.final[a],Data.final[a+1],1);
 			}
 			
-			int[] moha = new int[] {2,3,4,5};
+			int[] nextSlot = new int[] {2,3,4,5};
 			
 			for (int a=0; a<4;a++)
 			{
 				if (stat.listStatInfo[4][a].tor1 > stat.listStatInfo[4][a].tor2)
 				{
-					Data.final[moha[a]] = stat.listStatInfo[4][a].team1;
+					Data.final[nextSlot[a]] = stat.listStatInfo[4][a].team1;
 				}
 				else
 				{
-					Data.final[moha[a]] = stat.listStatInfo[4][a].team2;
+					Data.final[nextSlot[a]] = stat.listStatInfo[4][a].team2;
 				}
 			}
 			
-			int ucl = -1;
+			int reached = -1;
 			for (int a=2;a<6;a++)
 			{
 				if (Data.final[a] == menu.curTeam)
 				{
-					ucl = 1;
+					reached = 1;
 					break;
 				}
 				
 			}
 			
-			if (ucl == 1 && menu.powerEcht && menu.emModus != 2)
+			if (reached == 1 && menu.powerEcht && menu.emModus != 2)
 			{
 				Data.coachData[3]+=1;
 				Data.curCoachData[3]+=1;
@@ -861,32 +861,32 @@ public class Calc
 			SpielZufallAuswertung(Data.final[2],Data.final[3],1);
 			SpielZufallAuswertung(Data.final[4],Data.final[5],1);
 			
-			int[] moha = new int[] {0,1};
+			int[] nextSlot = new int[] {0,1};
 			
 			for (int a=0; a<2;a++)
 			{
 				if (stat.listStatInfo[5][a].tor1 > stat.listStatInfo[5][a].tor2)
 				{
-					Data.final[moha[a]] = stat.listStatInfo[5][a].team1;
+					Data.final[nextSlot[a]] = stat.listStatInfo[5][a].team1;
 				}
 				else
 				{
-					Data.final[moha[a]] = stat.listStatInfo[5][a].team2;
+					Data.final[nextSlot[a]] = stat.listStatInfo[5][a].team2;
 				}
 			}
 			
-			int ucl = -1;
+			int reached = -1;
 			for (int a=0;a<2;a++)
 			{
 				if (Data.final[a] == menu.curTeam)
 				{
-					ucl = 1;
+					reached = 1;
 					break;
 				}
 				
 			}
 			
-			if (ucl == 1 && menu.powerEcht && menu.emModus != 2)
+			if (reached == 1 && menu.powerEcht && menu.emModus != 2)
 			{
 				Data.coachData[2]+=1;
 				Data.curCoachData[2]+=1;
