@@ -49,7 +49,7 @@ public class Calc
 		matchTime[1] = UnityEngine.Random.Range(121,126);
 		
 		//store cards of current match
-		int[] eco = new int[4];
+		int[] cards = new int[4];
 		
 		//get result
 		erg = Ergebnis(team1,team2,0);
@@ -404,9 +404,9 @@ public class Calc
 				team.listTeam[progress[a][2]].playerList[play[0]].yellow++;
 				
 				if (progress[a][2] == team1)
-					eco[0]+=1;
+					cards[0]+=1;
 				else
-					eco[1]+=1;
+					cards[1]+=1;
 				
 				//check for red card and delete player from list if true
 				if (team.listTeam[progress[a][2]].playerList[play[0]].yellowMatch == 2)
@@ -420,9 +420,9 @@ public class Calc
 					team.listTeam[progress[a][2]].matchPlayer.RemoveAt(play[1]);
 					
 					if (progress[a][2] == team1)
-						eco[2]+=1;
+						cards[2]+=1;
 					else
-						eco[3]+=1;
+						cards[3]+=1;
 				}
 			}
 			
@@ -487,9 +487,9 @@ public class Calc
 					team.listTeam[progressVerl[a][2]].playerList[play[0]].yellow++;
 				
 					if (progressVerl[a][2] == team1)
-						eco[0]+=1;
+						cards[0]+=1;
 					else
-						eco[1]+=1;
+						cards[1]+=1;
 					
 					//check for red card and delete player from list if true
 					if (team.listTeam[progressVerl[a][2]].playerList[play[0]].yellowMatch == 2)
@@ -500,9 +500,9 @@ public class Calc
 						team.listTeam[progressVerl[a][2]].matchPlayer.RemoveAt(play[1]);
 						
 						if (progressVerl[a][2] == team1)
-							eco[2]+=1;
+							cards[2]+=1;
 						else
-							eco[3]+=1;
+							cards[3]+=1;
 					}
 				}
 				
@@ -531,7 +531,7 @@ public class Calc
 		Color col2 = new Color32((byte)Data.colorTrikot[team2,colorIndexT2,0],(byte)Data.colorTrikot[team2,colorIndexT2,1],(byte)Data.colorTrikot[team2,colorIndexT2,2],255);
 		
 		//send data to statistic
-		stat.SetStat(team1,team2,erg[0],erg[1],ft1,ft2,col1,col2,progress,progressVerl,elfmeter,matchTime,eco);
+		stat.SetStat(team1,team2,erg[0],erg[1],ft1,ft2,col1,col2,progress,progressVerl,elfmeter,matchTime,cards);
 	}
 	
 	/// <summary>

@@ -17,7 +17,7 @@ public class Statistik
 			listStatInfo.Add(new List<StatInfo>());
 	}
 	
-	public void SetStat(int team1, int team2, int tor1, int tor2, int ft1, int ft2, Color col1, Color col2, List<int[]> progress, List<int[]> progressVerl, List<int[]> elfmeter, int[] matchTime, int[] eco)
+	public void SetStat(int team1, int team2, int tor1, int tor2, int ft1, int ft2, Color col1, Color col2, List<int[]> progress, List<int[]> progressVerl, List<int[]> elfmeter, int[] matchTime, int[] cards)
 	{
 		StatInfo info = new StatInfo();
 		info.team1 = team1;
@@ -32,7 +32,7 @@ public class Statistik
 		info.progressVerl = progressVerl;
 		info.elfmeter = elfmeter;
 		info.matchTime = matchTime;
-		info.eco = eco;
+		info.cards = cards;
 		
 		listStatInfo[menu.spt].Add(info);
 	}
@@ -51,6 +51,6 @@ public class Statistik
 		public List<int[]> progressVerl;
 		public List<int[]> elfmeter;
 		public int[] matchTime;
-		public int[] eco;
+		public int[] cards;
 	}
 }
