@@ -924,7 +924,7 @@ public class Calc
 			for (int a=0; a<Data.emData.Length;a++)
 			{
 				if (a == 0)
-					emData+=string.Empty+Data.emData[a];
+					emData+=Data.emData[a];
 				else
 					emData+="|"+Data.emData[a];
 			}
@@ -1016,7 +1016,7 @@ public class Calc
 			
 			// Scales the weighted sum to a 0..1000 range against 495; e.g. a score of 99 gives
 			// 99/495*1000 = 200.
-			float percent = (float)score/(float)495*(float)1000;
+			float percent = (float)score/495*1000;
 			
 			
 			//save current score
@@ -1033,7 +1033,7 @@ public class Calc
 			for (int a=0; a<Data.coachData.Length;a++)
 			{
 				if (a == 0)
-					coa+=string.Empty+Data.coachData[a];
+					coa+=Data.coachData[a];
 				else
 					coa+="|"+Data.coachData[a];
 			}
