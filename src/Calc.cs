@@ -585,26 +585,26 @@ public class Calc
 	public int[] GetPlayer(int pTeam, int mode)
 	{
 		int rang = 0;
-		int ad=0;
+		int pos=0;
 		
-		int plab = UnityEngine.Random.Range(0,100);
+		int rpos = UnityEngine.Random.Range(0,100);
 		int[] back = new int[2];
 		
 		List<int[]> avai = new List<int[]>();
 		
 		// Weights the chance of picking each position; if no player of that position is on the
 		// pitch, it falls back to midfield.
-		if (plab < 10)			//10% defender
-			ad = 1;
-		else if (plab < 45)		//35% midfield
-			ad = 2;
+		if (rpos < 10)			//10% defender
+			pos = 1;
+		else if (rpos < 45)		//35% midfield
+			pos = 2;
 		else							//55% attacker
-			ad = 3;
+			pos = 3;
 		
 		
 		for (int a=0; a<team.listTeam[pTeam].matchPlayer.Count;a++)
 		{
-			if (team.listTeam[pTeam].playerList[team.listTeam[pTeam].matchPlayer[a]].pos == ad)
+			if (team.listTeam[pTeam].playerList[team.listTeam[pTeam].matchPlayer[a]].pos == pos)
 			{
 				avai.Add( new int[]{team.listTeam[pTeam].matchPlayer[a],a});
 			}
@@ -612,11 +612,11 @@ public class Calc
 		
 		if (avai.Count == 0)
 		{
-			ad = 2;
+			pos = 2;
 		
 			for (int a=0; a<team.listTeam[pTeam].matchPlayer.Count;a++)
 			{
-				if (team.listTeam[pTeam].playerList[team.listTeam[pTeam].matchPlayer[a]].pos == ad)
+				if (team.listTeam[pTeam].playerList[team.listTeam[pTeam].matchPlayer[a]].pos == pos)
 				{
 					avai.Add( new int[]{team.listTeam[pTeam].matchPlayer[a],a});
 				}
